@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Alpha.Util;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;

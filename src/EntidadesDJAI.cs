@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Alpha.Util;
 using System.Data;
-using Alpha.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using DamNet.Connection;
-using Alpha.Windows.Forms;
 using System.Windows.Forms;
-using Alpha.Util;
 using DevExpress.XtraReports.UI;
 
 namespace Consulta_DJAI
