@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Consulta_DJAI.Tests
+{
+    /// <summary>
+    /// Maneja las ventanas como un usuario: mientras corre una accion, cada ventana nueva que se
+    /// abre (un dialogo modal, un MessageBox) se le pasa a "responder", que la usa y la cierra.
+    /// </summary>
+    static class Ui
+    {
+        public static List<Form> Responder(Action accion, Action<Form> responder)
+        {
+            List<Form> vistas = new List<Form>();
+            foreach (Form f in Application.OpenForms) vistas.Add(f);
+            int previas = vistas.Count;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (f.Visible && !vistas.Contains(f))
+                    {
+                        vistas.Add(f);
+                        responder(f);
+                    }
+                }
+            };
+            timer.Start();
+            try { accion(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return vistas.GetRange(previas, vistas.Count - previas);
+        }
+
+        /// <summary>
+        /// Corre la accion cerrando cada mensaje que muestre; devuelve los titulos de los mensajes.
+        /// </summary>
+        public static List<string> CerrarMensajes(Action accion)
+        {
+            List<string> titulos = new List<string>();
+            Responder(accion, f => { titulos.Add(f.Text); f.Close(); });
+            return titulos;
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        public static T Campo<T>(object obj, string nombre)
+        {
+            return (T)obj.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        public static void Invocar(object obj, string metodo, params object[] args)
+        {
+            obj.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obj, args);
+        }
+    }
+}
