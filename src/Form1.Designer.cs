@@ -42,6 +42,11 @@ namespace Consulta_DJAI
             this.cmdEstado = new DevExpress.XtraEditors.SimpleButton();
             this.cmdVencimiento = new DevExpress.XtraEditors.SimpleButton();
             this.cmdMovimientos = new DevExpress.XtraEditors.SimpleButton();
+            this.cmdObservaciones = new DevExpress.XtraEditors.SimpleButton();
+            this.cmdDatosArribo = new DevExpress.XtraEditors.SimpleButton();
+            this.cmdGrafico = new DevExpress.XtraEditors.SimpleButton();
+            this.cmdIncompletas = new DevExpress.XtraEditors.SimpleButton();
+            this.cmdReportes = new DevExpress.XtraEditors.SimpleButton();
             this.gridControl1 = new DevExpress.XtraGrid.GridControl();
             this.gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -253,6 +258,51 @@ namespace Consulta_DJAI
             this.cmdMovimientos.Text = "Movimientos";
             this.cmdMovimientos.Click += new System.EventHandler(this.cmdMovimientos_Click);
             // 
+            // cmdObservaciones
+            // 
+            this.cmdObservaciones.Location = new System.Drawing.Point(396, 110);
+            this.cmdObservaciones.Name = "cmdObservaciones";
+            this.cmdObservaciones.Size = new System.Drawing.Size(100, 23);
+            this.cmdObservaciones.TabIndex = 27;
+            this.cmdObservaciones.Text = "Observaciones";
+            this.cmdObservaciones.Click += new System.EventHandler(this.cmdObservaciones_Click);
+            // 
+            // cmdDatosArribo
+            // 
+            this.cmdDatosArribo.Location = new System.Drawing.Point(502, 110);
+            this.cmdDatosArribo.Name = "cmdDatosArribo";
+            this.cmdDatosArribo.Size = new System.Drawing.Size(100, 23);
+            this.cmdDatosArribo.TabIndex = 28;
+            this.cmdDatosArribo.Text = "Datos de arribo";
+            this.cmdDatosArribo.Click += new System.EventHandler(this.cmdDatosArribo_Click);
+            // 
+            // cmdGrafico
+            // 
+            this.cmdGrafico.Location = new System.Drawing.Point(720, 110);
+            this.cmdGrafico.Name = "cmdGrafico";
+            this.cmdGrafico.Size = new System.Drawing.Size(80, 23);
+            this.cmdGrafico.TabIndex = 29;
+            this.cmdGrafico.Text = "Grafico";
+            this.cmdGrafico.Click += new System.EventHandler(this.cmdGrafico_Click);
+            // 
+            // cmdIncompletas
+            // 
+            this.cmdIncompletas.Location = new System.Drawing.Point(806, 110);
+            this.cmdIncompletas.Name = "cmdIncompletas";
+            this.cmdIncompletas.Size = new System.Drawing.Size(80, 23);
+            this.cmdIncompletas.TabIndex = 30;
+            this.cmdIncompletas.Text = "Incompletas";
+            this.cmdIncompletas.Click += new System.EventHandler(this.cmdIncompletas_Click);
+            // 
+            // cmdReportes
+            // 
+            this.cmdReportes.Location = new System.Drawing.Point(892, 110);
+            this.cmdReportes.Name = "cmdReportes";
+            this.cmdReportes.Size = new System.Drawing.Size(80, 23);
+            this.cmdReportes.TabIndex = 31;
+            this.cmdReportes.Text = "Reportes";
+            this.cmdReportes.Click += new System.EventHandler(this.cmdReportes_Click);
+            // 
             // gridControl1
             // 
             this.gridControl1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -262,7 +312,7 @@ namespace Consulta_DJAI
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
             this.gridControl1.Size = new System.Drawing.Size(1000, 402);
-            this.gridControl1.TabIndex = 27;
+            this.gridControl1.TabIndex = 32;
             this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
             this.gridView1});
             this.gridControl1.DoubleClick += new System.EventHandler(this.gridControl1_DoubleClick);
@@ -282,7 +332,7 @@ namespace Consulta_DJAI
             this.statusStrip1.Location = new System.Drawing.Point(0, 538);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(1000, 22);
-            this.statusStrip1.TabIndex = 28;
+            this.statusStrip1.TabIndex = 33;
             // 
             // statuslabel1
             // 
@@ -324,6 +374,11 @@ namespace Consulta_DJAI
             this.Controls.Add(this.cmdEstado);
             this.Controls.Add(this.cmdVencimiento);
             this.Controls.Add(this.cmdMovimientos);
+            this.Controls.Add(this.cmdObservaciones);
+            this.Controls.Add(this.cmdDatosArribo);
+            this.Controls.Add(this.cmdGrafico);
+            this.Controls.Add(this.cmdIncompletas);
+            this.Controls.Add(this.cmdReportes);
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Consulta DJAI";
@@ -363,6 +418,11 @@ namespace Consulta_DJAI
         private DevExpress.XtraEditors.SimpleButton cmdEstado;
         private DevExpress.XtraEditors.SimpleButton cmdVencimiento;
         private DevExpress.XtraEditors.SimpleButton cmdMovimientos;
+        private DevExpress.XtraEditors.SimpleButton cmdObservaciones;
+        private DevExpress.XtraEditors.SimpleButton cmdDatosArribo;
+        private DevExpress.XtraEditors.SimpleButton cmdGrafico;
+        private DevExpress.XtraEditors.SimpleButton cmdIncompletas;
+        private DevExpress.XtraEditors.SimpleButton cmdReportes;
         private DevExpress.XtraGrid.GridControl gridControl1;
         private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
         private System.Windows.Forms.StatusStrip statusStrip1;

@@ -125,6 +125,75 @@ namespace Consulta_DJAI
             frm.ShowDialog(this);
         }
 
+        private void cmdObservaciones_Click(object sender, EventArgs e)
+        {
+            Caratula_DJAI l_Caratula = Seleccionada();
+            if (l_Caratula == null) return;
+            frmEditObservacionesDJAI frm = new frmEditObservacionesDJAI(l_Caratula.Despacho, l_Caratula.Observaciones);
+            frm.ShowDialog(this);
+            if (frm._NUEVAS_OBSERVACIONES != null)
+            {
+                l_Caratula.Observaciones = frm._NUEVAS_OBSERVACIONES;
+                this.gridView1.RefreshData();
+            }
+        }
+
+        private void cmdDatosArribo_Click(object sender, EventArgs e)
+        {
+            Caratula_DJAI l_Caratula = Seleccionada();
+            if (l_Caratula == null) return;
+            frmEditDatosArriboDJAI frm = new frmEditDatosArriboDJAI(l_Caratula.Despacho);
+            frm.ShowDialog(this);
+            if (frm._DATOS_ARRIBO != null)
+            {
+                l_Caratula.MedioTransporteAsignado = frm._DATOS_ARRIBO.MedioTransporteAsignado;
+                l_Caratula.FechaArrivoAsignada = frm._DATOS_ARRIBO.FechaArrivoAsignada;
+                l_Caratula.NotasAsignadas = frm._DATOS_ARRIBO.NotasAsignadas;
+                this.gridView1.RefreshData();
+            }
+        }
+
+        /// <summary>
+        /// Rango de los filtros de fecha; sin fecha, desde el 01/01/2001 y hasta hoy.
+        /// </summary>
+        private DateTime FechaDesde()
+        {
+            return this.dtDesde.EditValue != null ? this.dtDesde.DateTime : Convert.ToDateTime("01/01/2001");
+        }
+
+        private DateTime FechaHasta()
+        {
+            return this.dtHasta.EditValue != null ? this.dtHasta.DateTime : DateTime.Today;
+        }
+
+        private void cmdGrafico_Click(object sender, EventArgs e)
+        {
+            frmGraficoEstados frm = new frmGraficoEstados(FechaDesde(), FechaHasta());
+            frm.ShowDialog(this);
+        }
+
+        private void cmdIncompletas_Click(object sender, EventArgs e)
+        {
+            System.Data.DataTable dt = BO.Reportes.getDatosDJAIIncompletos(FechaDesde(), FechaHasta());
+            if (dt == null)
+            {
+                MessageBox.Show("Error");
+                return;
+            }
+            DevExpress.XtraReports.UI.XtraReport xReport = new DevExpress.XtraReports.UI.XtraReport();
+            xReport.DisplayName = "DJAI Incompletas";
+            xReport.DataSource = dt;
+            DevExpress.XtraReports.UI.ReportPrintTool printTool1 = new DevExpress.XtraReports.UI.ReportPrintTool(xReport);
+            printTool1.Report.CreateDocument(false);
+            printTool1.ShowPreview();
+        }
+
+        private void cmdReportes_Click(object sender, EventArgs e)
+        {
+            frmReportes frm = new frmReportes();
+            frm.ShowDialog(this);
+        }
+
         private void gridControl1_DoubleClick(object sender, EventArgs e)
         {
             this.cmdDetalle_Click(sender, e);

@@ -29,3 +29,6 @@ INSERT INTO movimientos_estados_despachos (creadopor, idn_despacho, id_estado, f
   (1, 'TST01', 2, '2019-03-20'),
   (1, 'TST01', 2, '2019-04-15'),
   (1, 'TST02', 3, '2019-03-25');
+DELETE FROM reportes_djai WHERE reporte = 'Movimientos por Fecha';
+INSERT INTO reportes_djai (reporte, estado, desde, hasta, stored_procedure)
+  VALUES ('Movimientos por Fecha', 0, 1, 1, 'sp_rep_Movimientos_Estados_Despachos');
