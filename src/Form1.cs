@@ -180,12 +180,7 @@ namespace Consulta_DJAI
                 MessageBox.Show("Error");
                 return;
             }
-            DevExpress.XtraReports.UI.XtraReport xReport = new DevExpress.XtraReports.UI.XtraReport();
-            xReport.DisplayName = "DJAI Incompletas";
-            xReport.DataSource = dt;
-            DevExpress.XtraReports.UI.ReportPrintTool printTool1 = new DevExpress.XtraReports.UI.ReportPrintTool(xReport);
-            printTool1.Report.CreateDocument(false);
-            printTool1.ShowPreview();
+            frmReportes.MostrarReporte("DJAI Incompletas", dt);
         }
 
         private void cmdReportes_Click(object sender, EventArgs e)

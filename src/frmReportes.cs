@@ -73,8 +73,16 @@ namespace Consulta_DJAI
             DataTable dt = Consulta_DJAI.Reportes.Reportes_da.getDatosReporte(l_Reporte.Stored_Procedure, filtro);
             if (dt == null) return;
 
+            MostrarReporte(l_Reporte.Reporte, dt);
+        }
+
+        /// <summary>
+        /// Muestra las filas en la vista previa de un reporte con ese titulo.
+        /// </summary>
+        internal static void MostrarReporte(string titulo, DataTable dt)
+        {
             DevExpress.XtraReports.UI.XtraReport xReport = new DevExpress.XtraReports.UI.XtraReport();
-            xReport.DisplayName = l_Reporte.Reporte;
+            xReport.DisplayName = titulo;
             xReport.DataSource = dt;
             DevExpress.XtraReports.UI.ReportPrintTool printTool1 = new DevExpress.XtraReports.UI.ReportPrintTool(xReport);
             printTool1.Report.CreateDocument(false);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -11,15 +12,13 @@ namespace Consulta_DJAI.Tests
     /// </summary>
     static class Ui
     {
-        public static List<Form> Responder(Action accion, Action<Form> responder)
+        public static void Responder(Action accion, Action<Form> responder)
         {
-            List<Form> vistas = new List<Form>();
-            foreach (Form f in Application.OpenForms) vistas.Add(f);
-            int previas = vistas.Count;
+            List<Form> vistas = Application.OpenForms.Cast<Form>().ToList();
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += delegate
             {
-                foreach (Form f in new List<Form>(OpenForms()))
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f.Visible && !vistas.Contains(f))
                     {
@@ -31,7 +30,6 @@ namespace Consulta_DJAI.Tests
             timer.Start();
             try { accion(); }
             finally { timer.Stop(); timer.Dispose(); }
-            return vistas.GetRange(previas, vistas.Count - previas);
         }
 
         /// <summary>
@@ -42,11 +40,6 @@ namespace Consulta_DJAI.Tests
             List<string> titulos = new List<string>();
             Responder(accion, f => { titulos.Add(f.Text); f.Close(); });
             return titulos;
-        }
-
-        private static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form f in Application.OpenForms) yield return f;
         }
 
         public static T Campo<T>(object obj, string nombre)
