@@ -54,6 +54,9 @@ namespace Consulta_DJAI
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).BeginInit();
             this.statusStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cboEstado.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtDesde.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtHasta.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // lblEstado
@@ -67,6 +70,8 @@ namespace Consulta_DJAI
             // 
             this.cboEstado.Location = new System.Drawing.Point(12, 24);
             this.cboEstado.Name = "cboEstado";
+            this.cboEstado.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.cboEstado.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.cboEstado.Size = new System.Drawing.Size(150, 20);
             this.cboEstado.TabIndex = 1;
@@ -82,6 +87,8 @@ namespace Consulta_DJAI
             // 
             this.dtDesde.Location = new System.Drawing.Point(170, 24);
             this.dtDesde.Name = "dtDesde";
+            this.dtDesde.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.dtDesde.EditValue = null;
             this.dtDesde.Size = new System.Drawing.Size(100, 20);
             this.dtDesde.TabIndex = 3;
@@ -97,6 +104,8 @@ namespace Consulta_DJAI
             // 
             this.dtHasta.Location = new System.Drawing.Point(278, 24);
             this.dtHasta.Name = "dtHasta";
+            this.dtHasta.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.dtHasta.EditValue = null;
             this.dtHasta.Size = new System.Drawing.Size(100, 20);
             this.dtHasta.TabIndex = 5;
@@ -387,6 +396,9 @@ namespace Consulta_DJAI
             ((System.ComponentModel.ISupportInitialize)(this.gridView1)).EndInit();
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cboEstado.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtDesde.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtHasta.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -96,7 +97,8 @@ namespace Consulta_DJAI
             if (l_Caratula == null) return;
             frmEditDJAI frm = new frmEditDJAI(l_Caratula.Despacho, l_Caratula.Estado);
             frm.ShowDialog(this);
-            if (frm._NuevoEstado != null)
+            // Vacio: no se eligio estado y la fila conserva el suyo.
+            if (!string.IsNullOrEmpty(frm._NuevoEstado))
             {
                 l_Caratula.Estado = frm._NuevoEstado;
                 this.gridView1.RefreshData();
@@ -107,12 +109,18 @@ namespace Consulta_DJAI
         {
             Caratula_DJAI l_Caratula = Seleccionada();
             if (l_Caratula == null) return;
-            frmEditFechaProrrogaDJAI frm = new frmEditFechaProrrogaDJAI(l_Caratula.Despacho, l_Caratula.Fecha_vencimiento ?? DateTime.Today);
+            // Abre en la prorroga vigente (dd/MM/yyyy, como la devuelve la busqueda); sin ella, en el vencimiento.
+            DateTime _Fecha;
+            if (!DateTime.TryParseExact(l_Caratula.Prorroga, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _Fecha))
+            {
+                _Fecha = l_Caratula.Fecha_vencimiento ?? DateTime.Today;
+            }
+            frmEditFechaProrrogaDJAI frm = new frmEditFechaProrrogaDJAI(l_Caratula.Despacho, _Fecha);
             frm.ShowDialog(this);
             // Sin cambio (Cancelar) queda en su valor por defecto.
             if (frm._NUEVA_FECHAPRORROGA != DateTime.MinValue)
             {
-                l_Caratula.Prorroga = frm._NUEVA_FECHAPRORROGA.ToShortDateString();
+                l_Caratula.Prorroga = frm._NUEVA_FECHAPRORROGA.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 this.gridView1.RefreshData();
             }
         }

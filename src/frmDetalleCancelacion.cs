@@ -49,9 +49,16 @@ namespace Consulta_DJAI
                 base.Close();
                 return;
             }
-            DataView dv = new DataView(dt);
-            dv.RowFilter = "ISNULL(NRO_ITEM, '') = '" + this.Item.Replace("'", "''") + "' AND ISNULL(NRO_SUBITEM, '') = '" + this.SubItem.Replace("'", "''") + "'";
-            this.gridControl1.DataSource = dv.ToTable();
+            // Las filas de este item y subitem; un valor nulo cuenta como vacio.
+            DataTable dtItem = dt.Clone();
+            foreach (DataRow dr in dt.Rows)
+            {
+                if (Convert.ToString(dr["NRO_ITEM"]) == this.Item && Convert.ToString(dr["NRO_SUBITEM"]) == this.SubItem)
+                {
+                    dtItem.ImportRow(dr);
+                }
+            }
+            this.gridControl1.DataSource = dtItem;
             this.Text = "Detalle de Cancelaciones - Despacho " + this.IdnDespacho + " Item " + this.Item + " Sub Item " + this.SubItem;
         }
 

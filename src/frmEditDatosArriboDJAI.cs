@@ -81,6 +81,7 @@ namespace Consulta_DJAI
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
+            ((System.ComponentModel.ISupportInitialize)(this.dtFechaArribo.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // cmdCancelar
@@ -113,6 +114,8 @@ namespace Consulta_DJAI
             this.dtFechaArribo.EditValue = null;
             this.dtFechaArribo.Location = new System.Drawing.Point(124, 44);
             this.dtFechaArribo.Name = "dtFechaArribo";
+            this.dtFechaArribo.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.dtFechaArribo.Size = new System.Drawing.Size(136, 20);
             this.dtFechaArribo.TabIndex = 1;
             // 
@@ -159,6 +162,7 @@ namespace Consulta_DJAI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Editar datos de arribo";
             this.Load += new System.EventHandler(this.frmEditDatosArriboDJAI_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dtFechaArribo.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -15,7 +15,7 @@ namespace Consulta_DJAI
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.SimpleButton cmdCancelar;
         private DevExpress.XtraEditors.SimpleButton cmdAceptar;
-        private DevExpress.XtraEditors.TextEdit txtObservaciones;
+        private DevExpress.XtraEditors.MemoEdit txtObservaciones;
         private DevExpress.XtraEditors.LabelControl labelControl1;
 
         public frmEditObservacionesDJAI(string IDN_DESPACHO, string OBSERVACIONES)
@@ -56,7 +56,7 @@ namespace Consulta_DJAI
         {
             this.cmdCancelar = new DevExpress.XtraEditors.SimpleButton();
             this.cmdAceptar = new DevExpress.XtraEditors.SimpleButton();
-            this.txtObservaciones = new DevExpress.XtraEditors.TextEdit();
+            this.txtObservaciones = new DevExpress.XtraEditors.MemoEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.SuspendLayout();
             // 
@@ -81,7 +81,6 @@ namespace Consulta_DJAI
             // txtObservaciones
             // 
             this.txtObservaciones.Location = new System.Drawing.Point(12, 28);
-            this.txtObservaciones.Multiline = true;
             this.txtObservaciones.Name = "txtObservaciones";
             this.txtObservaciones.Size = new System.Drawing.Size(348, 72);
             this.txtObservaciones.TabIndex = 0;

@@ -114,6 +114,9 @@ namespace Consulta_DJAI
             this.lblHasta = new DevExpress.XtraEditors.LabelControl();
             this.cmdVer = new DevExpress.XtraEditors.SimpleButton();
             this.cmdCerrar = new DevExpress.XtraEditors.SimpleButton();
+            ((System.ComponentModel.ISupportInitialize)(this.cboEstado.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtDesde.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtHasta.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // lstReportes
@@ -134,6 +137,8 @@ namespace Consulta_DJAI
             // 
             this.cboEstado.Location = new System.Drawing.Point(244, 28);
             this.cboEstado.Name = "cboEstado";
+            this.cboEstado.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.cboEstado.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.cboEstado.Size = new System.Drawing.Size(150, 20);
             this.cboEstado.TabIndex = 1;
@@ -149,6 +154,8 @@ namespace Consulta_DJAI
             this.dtDesde.EditValue = null;
             this.dtDesde.Location = new System.Drawing.Point(244, 72);
             this.dtDesde.Name = "dtDesde";
+            this.dtDesde.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.dtDesde.Size = new System.Drawing.Size(150, 20);
             this.dtDesde.TabIndex = 2;
             // 
@@ -163,6 +170,8 @@ namespace Consulta_DJAI
             this.dtHasta.EditValue = null;
             this.dtHasta.Location = new System.Drawing.Point(244, 116);
             this.dtHasta.Name = "dtHasta";
+            this.dtHasta.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.dtHasta.Size = new System.Drawing.Size(150, 20);
             this.dtHasta.TabIndex = 3;
             // 
@@ -202,6 +211,9 @@ namespace Consulta_DJAI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Reportes";
             this.Load += new System.EventHandler(this.frmReportes_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.cboEstado.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtDesde.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dtHasta.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

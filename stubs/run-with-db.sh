@@ -1,13 +1,12 @@
 #!/usr/bin/env bash
 # Stand-in for SQL Server (TDS) that runs the calls on PostgreSQL: starts a private PostgreSQL 15
-# cluster, loads db/*.sql, starts the stand-in (stubs/SqlServer) on 127.0.0.1:${SQLSERVER_PORT:-1433},
+# cluster, loads db/*.sql, starts the stand-in (stubs/SqlServer) on 127.0.0.1:1433,
 # runs the given command (under xvfb-run when there is no DISPLAY), stops both and exits with its code.
 # Usage: stubs/run-with-db.sh dotnet test tests/Consulta_DJAI.Tests
 set -e
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 root="$(dirname "$here")"
 pgbin=/usr/lib/postgresql/15/bin
-tdsport="${SQLSERVER_PORT:-1433}"
 [ $# -gt 0 ] || { echo "usage: $0 command [args...]" >&2; exit 2; }
 
 tmp="$(mktemp -d /tmp/run-with-db.XXXXXX)"
@@ -35,9 +34,9 @@ done
 
 dotnet build "$here/SqlServer/SqlServer.csproj" -nologo -v q -o "$tmp/tds" >"$tmp/build.log" 2>&1 \
     || { cat "$tmp/build.log" >&2; exit 1; }
-listening() { (exec 3<>"/dev/tcp/127.0.0.1/$tdsport") 2>/dev/null; }
-if listening; then echo "port $tdsport is already in use" >&2; exit 1; fi
-dotnet "$tmp/tds/SqlServer.dll" --port "$tdsport" \
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/1433") 2>/dev/null; }
+if listening; then echo "port 1433 is already in use" >&2; exit 1; fi
+dotnet "$tmp/tds/SqlServer.dll" \
     --pg "Host=127.0.0.1;Port=$pgport;Username=postgres;Database=djai" &
 stub=$!
 for _ in $(seq 150); do
@@ -47,7 +46,6 @@ for _ in $(seq 150); do
 done
 listening || { echo "SQL Server stand-in did not start" >&2; exit 1; }
 
-export MONO_IOMAP=all
 set +e
 if [ -z "${DISPLAY:-}" ]; then xvfb-run -a "$@"; else "$@"; fi
 exit $?

@@ -12,9 +12,9 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Combo, DropDown, Ellipsis, Glyph }
+    public enum ButtonPredefines { Combo }
 
-    public enum TextEditStyles { Standard, HideTextEditor, DisableTextEditor }
+    public enum TextEditStyles { Standard, HideTextEditor }
 
     public class EditorButton
     {
@@ -24,13 +24,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class LookUpColumnInfo
     {
-        internal readonly string FieldName, Caption;
-        internal readonly int Width;
-
-        public LookUpColumnInfo(string fieldName, int width, string caption)
-        {
-            FieldName = fieldName; Width = width; Caption = caption;
-        }
+        public LookUpColumnInfo(string fieldName, int width, string caption) { }
     }
 }
 
@@ -140,13 +134,11 @@ namespace DevExpress.XtraEditors
         public LabelControl() { AutoSize = true; }
     }
 
-    public class TextEdit : TextBox
+    public class TextEdit : TextBox { }
+
+    public class MemoEdit : TextEdit
     {
-        public object EditValue
-        {
-            get { return Text.Length == 0 ? null : Text; }
-            set { Text = value == null ? "" : Convert.ToString(value, CultureInfo.CurrentCulture); }
-        }
+        public MemoEdit() { Multiline = true; }
     }
 
     public class ComboBoxEdit : ComboBox

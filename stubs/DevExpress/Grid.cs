@@ -174,7 +174,7 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never, ApplyChangesOnLeave }
+    public enum ShowFilterPanelMode { ApplyChangesOnLeave }
 
     public abstract class BaseView : Component, ISupportInitialize
     {
@@ -284,13 +284,6 @@ namespace DevExpress.XtraGrid.Columns
         {
             base.InsertItem(index, item);
             item.View = view;
-            view.ShowRows();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].View = null;
-            base.RemoveItem(index);
             view.ShowRows();
         }
 

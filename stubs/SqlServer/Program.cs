@@ -9,12 +9,11 @@ using System.Text.RegularExpressions;
 using Npgsql;
 using NpgsqlTypes;
 
-int port = 1433;
+const int port = 1433;
 string pg = "Host=127.0.0.1;Username=postgres;Database=postgres";
 for (int i = 0; i + 1 < args.Length; i++)
 {
-    if (args[i] == "--port") port = int.Parse(args[++i]);
-    else if (args[i] == "--pg") pg = args[++i];
+    if (args[i] == "--pg") pg = args[++i];
 }
 var ds = NpgsqlDataSource.Create(pg);
 var listener = new TcpListener(IPAddress.Loopback, port);
@@ -89,7 +88,6 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
                 case 16: Login(msg, w); break;
                 case 1: Call(msg, w, false); break;
                 case 3: Call(msg, w, true); break;
-                case 6: w.Done(0xFD, 0x20, 0, 0); break; // attention: acknowledge
                 default: throw new NotSupportedException($"TDS packet type {type}");
             }
         }
@@ -144,14 +142,11 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
         using var db = ds.OpenConnection();
         using var cmd = db.CreateCommand();
         var outs = new List<(int Ord, string Name, T Type)>();
-        bool text = !rpc;
         if (!rpc) cmd.CommandText = Encoding.Unicode.GetString(r.ReadBytes(m.Length - (int)r.BaseStream.Position));
         else
         {
-            int n = r.ReadUInt16(); // name length, or 0xFFFF and a well-known procedure id (10 = sp_executesql)
-            string proc = n != 0xFFFF ? Str(r, n) : r.ReadUInt16() == 10 ? "sp_executesql" : throw new NotSupportedException("RPC by procedure id");
+            string proc = Str(r, r.ReadUInt16());
             r.ReadUInt16(); // option flags
-            text = proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase);
             var args = new List<string>();
             for (int ord = 0; r.BaseStream.Position < m.Length; ord++)
             {
@@ -159,19 +154,14 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
                 byte status = r.ReadByte();
                 var t = ReadType(r);
                 object v = ReadValue(r, t) ?? DBNull.Value;
-                if (text) // sp_executesql: @stmt, @params, then the named values (Npgsql understands @name)
-                {
-                    if (ord == 0) cmd.CommandText = (string)v;
-                    else if (ord > 1) cmd.Parameters.Add(new NpgsqlParameter(name.TrimStart('@'), Pg(t)) { Value = v });
-                }
-                else if ((status & 1) != 0) outs.Add((ord, name, Out(t)));
+                if ((status & 1) != 0) outs.Add((ord, name, t));
                 else if ((status & 2) == 0)
                 {
                     args.Add($"{Ident(name)} => ${args.Count + 1}");
                     cmd.Parameters.Add(new NpgsqlParameter { NpgsqlDbType = Pg(t), Value = v });
                 }
             }
-            if (!text) cmd.CommandText = $"SELECT * FROM {Ident(proc)}({string.Join(", ", args)})";
+            cmd.CommandText = $"SELECT * FROM {Ident(proc)}({string.Join(", ", args)})";
         }
 
         var results = Run(cmd, out int affected);
@@ -180,13 +170,16 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
         for (int i = 0; i < results.Count; i++)
         {
             var res = results[i];
-            if (i == 0 && outs.Count > 0) outRow = res.Rows.FirstOrDefault();
+            if (i == 0 && outs.Count > 0)
+            {
+                outRow = res.Rows.FirstOrDefault();
+                w.Done(done, 0x11, 0xC5, res.Rows.Count);
+            }
             else if (res.Names is [var only] && only.Equals("rowcount", StringComparison.OrdinalIgnoreCase))
                 w.Done(done, 0x11, 0xC5, Convert.ToInt64(res.Rows.FirstOrDefault()?[0] ?? 0L));
             else w.ResultSet(res, done);
         }
-        if (text && affected >= 0) w.Done(done, 0x11, 0xC5, affected);
-        if (outs.Count > 0) w.Done(done, 0x11, 0xC5, 1);
+        if (!rpc && affected >= 0) w.Done(done, 0x11, 0xC5, affected);
         if (rpc)
         {
             w.Write((byte)0x79); w.Write(0); // RETURNSTATUS 0
@@ -226,28 +219,23 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
 
     static string Ident(string name)
     {
-        name = name.TrimStart('@').Replace("[", "").Replace("]", "");
-        if (name.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase)) name = name[4..];
+        name = name.TrimStart('@');
         if (!Regex.IsMatch(name, "^[A-Za-z0-9_]+$")) throw new ArgumentException($"Invalid name '{name}'");
         return name;
     }
 
     static string Str(BinaryReader r, int chars) => Encoding.Unicode.GetString(r.ReadBytes(2 * chars));
 
-    static bool IsChars(byte id) => id is 0xE7 or 0xEF or 0xA7 or 0xAF; // nvarchar, nchar, varchar, char
-    static bool IsBytes(byte id) => id is 0xA5 or 0xAD; // varbinary, binary
-
+    // Parameter types that arrive: nvarchar (0xE7, long ones as PLP), int (0x26), bit (0x68),
+    // numeric (0x6C) and datetime (0x6F).
     static T ReadType(BinaryReader r)
     {
         byte id = r.ReadByte();
-        if (IsChars(id)) { var t = new T(id, r.ReadUInt16()); r.ReadBytes(5); return t; }
-        if (IsBytes(id)) return new T(id, r.ReadUInt16());
+        if (id == 0xE7) { var t = new T(id, r.ReadUInt16()); r.ReadBytes(5); return t; }
         return id switch
         {
-            0x6A or 0x6C => new T(id, r.ReadByte(), r.ReadByte(), r.ReadByte()), // decimal, numeric
-            0x28 => new T(id, 3), // date
-            0x29 or 0x2A => new T(id, 0, 0, r.ReadByte()), // time, datetime2
-            0x26 or 0x68 or 0x6D or 0x6F or 0x6E or 0x24 => new T(id, r.ReadByte()), // int, bit, float, datetime, money, guid
+            0x6C => new T(id, r.ReadByte(), r.ReadByte(), r.ReadByte()),
+            0x26 or 0x68 or 0x6F => new T(id, r.ReadByte()),
             _ => throw new NotSupportedException($"TDS parameter type 0x{id:X2}"),
         };
     }
@@ -255,32 +243,23 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
     static object ReadValue(BinaryReader r, T t)
     {
         byte[] b;
-        if (IsChars(t.Id) || IsBytes(t.Id))
+        if (t.Id == 0xE7)
         {
             if (t.Len == 0xFFFF) b = ReadPlp(r);
             else { int n = r.ReadUInt16(); b = n == 0xFFFF ? null : r.ReadBytes(n); }
-            if (b == null || IsBytes(t.Id)) return b;
-            return t.Id is 0xE7 or 0xEF ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b);
+            return b == null ? null : Encoding.Unicode.GetString(b);
         }
         int len = r.ReadByte();
         if (len == 0) return null;
         b = r.ReadBytes(len);
-        long Int(int from, int count) { long x = 0; for (int i = count - 1; i >= 0; i--) x = x << 8 | b[from + i]; return x; }
         switch (t.Id)
         {
-            case 0x26: return len == 8 ? BitConverter.ToInt64(b) : (int)(len == 1 ? b[0] : len == 2 ? BitConverter.ToInt16(b) : BitConverter.ToInt32(b));
+            case 0x26: return BitConverter.ToInt32(b);
             case 0x68: return b[0] != 0;
-            case 0x6D: return len == 4 ? BitConverter.ToSingle(b) : BitConverter.ToDouble(b);
-            case 0x24: return new Guid(b);
-            case 0x6E: return (len == 4 ? BitConverter.ToInt32(b) : (long)BitConverter.ToInt32(b) << 32 | BitConverter.ToUInt32(b, 4)) / 10000m;
-            case 0x6F when len == 4: return new DateTime(1900, 1, 1).AddDays(Int(0, 2)).AddMinutes(Int(2, 2));
-            case 0x6F:
+            case 0x6F: // days since 1900-01-01, then 1/300 seconds since midnight
                 return new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b))
                     .AddTicks((long)(BitConverter.ToUInt32(b, 4) * 10 / 3.0 + 0.5) * TimeSpan.TicksPerMillisecond);
-            case 0x28: return DateTime.MinValue.AddDays(Int(0, 3));
-            case 0x29: return TimeSpan.FromTicks(Int(0, len) * (long)Math.Pow(10, 7 - t.Scale));
-            case 0x2A: return DateTime.MinValue.AddDays(Int(len - 3, 3)).AddTicks(Int(0, len - 3) * (long)Math.Pow(10, 7 - t.Scale));
-            default: // decimal / numeric: sign byte (1 = positive), little-endian magnitude
+            default: // numeric: sign byte (1 = positive), little-endian magnitude
                 var mag = new byte[16];
                 Array.Copy(b, 1, mag, 0, len - 1);
                 if (BitConverter.ToInt32(mag, 12) != 0) throw new OverflowException("numeric value too large");
@@ -299,27 +278,11 @@ class Session(TcpClient tcp, NpgsqlDataSource ds)
 
     static NpgsqlDbType Pg(T t) => t.Id switch
     {
-        0x26 => t.Len == 8 ? NpgsqlDbType.Bigint : NpgsqlDbType.Integer,
+        0x26 => NpgsqlDbType.Integer,
         0x68 => NpgsqlDbType.Boolean,
-        0x6D => NpgsqlDbType.Double,
-        0x6A or 0x6C or 0x6E => NpgsqlDbType.Numeric,
-        0x6F or 0x2A => NpgsqlDbType.Timestamp,
-        0x28 => NpgsqlDbType.Date,
-        0x29 => NpgsqlDbType.Time,
-        0x24 => NpgsqlDbType.Uuid,
-        0xA5 or 0xAD => NpgsqlDbType.Bytea,
+        0x6C => NpgsqlDbType.Numeric,
+        0x6F => NpgsqlDbType.Timestamp,
         _ => NpgsqlDbType.Unknown, // strings go untyped, so PostgreSQL casts them to the parameter's type
-    };
-
-    // The type an output parameter is sent back in: its declared type, narrowed to the ones TW writes.
-    static T Out(T t) => t.Id switch
-    {
-        0x26 or 0x68 => t,
-        0x6D => new T(0x6D, 8),
-        0x6F or 0x2A or 0x28 => new T(0x6F, 8),
-        0x6A or 0x6C => new T(0x6C, 17, t.Prec, t.Scale),
-        0x6E => new T(0x6C, 17, 19, 4),
-        _ => new T(0xE7, 0xFFFF),
     };
 }
 
@@ -368,13 +331,11 @@ class TW() : BinaryWriter(new MemoryStream())
         Done(done, 0x11, 0xC1, res.Rows.Count);
     }
 
+    // Result column types that db/ functions return: integer, timestamp, numeric and text.
     static T ColType(Type ft, List<object> vals)
     {
-        if (ft == typeof(int) || ft == typeof(short) || ft == typeof(byte)) return new T(0x26, 4);
-        if (ft == typeof(long)) return new T(0x26, 8);
-        if (ft == typeof(double) || ft == typeof(float)) return new T(0x6D, 8);
-        if (ft == typeof(bool)) return new T(0x68, 1);
-        if (ft == typeof(DateTime) || ft == typeof(DateTimeOffset) || ft == typeof(DateOnly)) return new T(0x6F, 8);
+        if (ft == typeof(int)) return new T(0x26, 4);
+        if (ft == typeof(DateTime)) return new T(0x6F, 8);
         if (ft == typeof(decimal))
         {   // a scale that fits every value, while the integer digits still fit in 38
             int scale = 0, digits = 1;
@@ -408,20 +369,9 @@ class TW() : BinaryWriter(new MemoryStream())
         Write((byte)t.Len);
         switch (t.Id)
         {
-            case 0x26:
-                long l = Convert.ToInt64(v);
-                if (t.Len == 8) Write(l); else if (t.Len == 4) Write((int)l); else if (t.Len == 2) Write((short)l); else Write((byte)l);
-                break;
-            case 0x68: Write(Convert.ToBoolean(v)); break;
-            case 0x6D: Write(Convert.ToDouble(v)); break;
+            case 0x26: Write(Convert.ToInt32(v)); break;
             case 0x6F: // days since 1900-01-01, then 1/300 seconds since midnight
-                var dt = v switch
-                {
-                    DateTimeOffset o => o.LocalDateTime,
-                    DateOnly o => o.ToDateTime(default),
-                    DateTime o when o.Kind == DateTimeKind.Utc => o.ToLocalTime(),
-                    _ => Convert.ToDateTime(v),
-                };
+                var dt = (DateTime)v;
                 int days = (dt.Date - new DateTime(1900, 1, 1)).Days;
                 long ticks = (long)Math.Round(dt.TimeOfDay.Ticks * 300.0 / TimeSpan.TicksPerSecond);
                 if (ticks >= 300L * 86400) { days++; ticks = 0; }

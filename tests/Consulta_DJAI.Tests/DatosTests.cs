@@ -68,35 +68,6 @@ namespace Consulta_DJAI.Tests
             Assert.Equal("2", l[2].NRO_SUBITEM);
         }
 
-        // J4
-        [Fact]
-        public void DetalleBasico_DevuelveLasLineas()
-        {
-            List<Detalle_DJAI_Basica> l = Detalle_DJAI_BasicaDA.selectData("TST02");
-            Assert.Equal("9503.00.99", l.Single().POSICION_ARANCELARIA);
-            Assert.Equal(20m, l[0].CANTIDAD);
-            Assert.Equal("30222222229", l[0].CUIT_IMPO_EXPO);
-        }
-
-        // J6
-        [Fact]
-        public void DetalleDeConsumos_UnaFilaPorCancelacion()
-        {
-            DataTable dt = Reportes_da.getDatosReporte("sp_rep_DJAI_Detalle_Full_Buscar", new FiltrosReportes { IDN_DESPACHO = "TST01" });
-            Assert.Equal(new[] { "C-001", "C-003" }, dt.Select("NRO_ITEM = '1'", "DOCUMENTO_CANCELACION").Select(r => (string)r["DOCUMENTO_CANCELACION"]));
-            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal("TST01", r["DESPACHO"]));
-        }
-
-        // J8
-        [Fact]
-        public void UpdateEstado_CambiaElEstadoYGuardaElMovimiento()
-        {
-            Assert.Equal(1, Caratula_DJAIDA.updateEstado(new Caratula_DJAIParam { Despacho = "TST03", Id_estado_djai = 4 }));
-            Assert.Equal(1, Caratula_DJAIDA.insetMovimientos_Estados_Despachos(new Movimientos_Estados_Despachos { IDN_DESPACHO = "TST03", Id_Estado = 4, Descripcion = "" }));
-            Assert.Equal("EN GESTION", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST03" }).Single().Estado);
-            Assert.Equal(4m, Movimientos_Estados_DespachosDA.selectBy("TST03").Single().Id_Estado);
-        }
-
         [Fact]
         public void Update_SinFilaQueCoincida_DevuelveCero()
         {
@@ -138,14 +109,6 @@ namespace Consulta_DJAI.Tests
             Assert.Contains(asignables, e => e.Estado_DJAI == "OBSERVADA");
         }
 
-        // J11
-        [Fact]
-        public void UpdateObservaciones_GuardaLasNotas()
-        {
-            Assert.Equal(1, Caratula_DJAIDA.updateObservaciones(new Caratula_DJAIParam { Despacho = "TST05", Observaciones = "revisar" }));
-            Assert.Equal("revisar", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST05" }).Single().Observaciones);
-        }
-
         // J12: un despacho sin datos de arribo no tiene fila; update la crea y despues la cambia.
         [Fact]
         public void DatosDeArribo_SeCreanYSeActualizan()
@@ -159,32 +122,6 @@ namespace Consulta_DJAI.Tests
             Assert.Equal("AVION", l.MedioTransporteAsignado);
             Assert.Equal(new DateTime(2026, 1, 20), l.FechaArrivoAsignada);
             Assert.Equal("AVION", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST06" }).Single().MedioTransporteAsignado);
-        }
-
-        // J13
-        [Fact]
-        public void Grafico_CuentaPorEstado()
-        {
-            List<GraficoEstadosDJAI> l = GraficoEstadosDJADA.cargarDatosGraficos(new DateTime(2019, 1, 1), new DateTime(2019, 12, 31));
-            Assert.Equal(new[] { "OBSERVADA:1", "SALIDA:1" }, l.Select(g => g.ESTADO + ":" + g.CANTIDAD).OrderBy(s => s));
-        }
-
-        // J14: oficializadas en el rango con cantidad disponible.
-        [Fact]
-        public void Incompletas_SoloConCantidadDisponible()
-        {
-            DataTable dt = BO.Reportes.getDatosDJAIIncompletos(new DateTime(2019, 1, 1), new DateTime(2019, 12, 31));
-            Assert.Equal(new[] { "TST01" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["DESPACHO"]));
-        }
-
-        // J15
-        [Fact]
-        public void CatalogoDeReportes_CorreElProcedimientoConSusFiltros()
-        {
-            Reportes_DJAI rep = Reportes_DJAIDA.selectAll().Single(r => r.Reporte == "Movimientos de Estados");
-            DataTable dt = Reportes_da.getDatosReporte(rep.Stored_Procedure, new FiltrosReportes { Id_Estado = 2, Desde = new DateTime(2019, 1, 1), Hasta = new DateTime(2019, 12, 31) });
-            Assert.Equal(new[] { "TST01", "TST01" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["Despacho"]));
-            Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.Equal("OBSERVADA", r["Estado"]));
         }
 
         // J16

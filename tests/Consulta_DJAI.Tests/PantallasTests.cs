@@ -84,11 +84,21 @@ namespace Consulta_DJAI.Tests
                 GridView view = Ui.Campo<GridView>(frm, "gridView1");
                 Assert.Equal(3, view.RowCount);
 
-                view.FocusedRowHandle = 0;
-                int cancelaciones = 0;
-                Ui.Responder(() => Ui.Invocar(frm, "gridControl1_KeyPress", null, new KeyPressEventArgs('\r')),
-                    f => { cancelaciones = Ui.Campo<GridView>(f, "gridView1").RowCount; f.Close(); });
-                Assert.Equal(2, cancelaciones);
+                // Cada item y subitem abre solo sus cancelaciones.
+                Func<int, string> cancelaciones = fila =>
+                {
+                    view.FocusedRowHandle = fila;
+                    string documentos = null;
+                    Ui.Responder(() => Ui.Invocar(frm, "gridControl1_KeyPress", null, new KeyPressEventArgs('\r')), f =>
+                    {
+                        GridView v = Ui.Campo<GridView>(f, "gridView1");
+                        documentos = string.Join(",", Enumerable.Range(0, v.RowCount).Select(i => v.GetRowCellDisplayText(i, v.Columns["DOCUMENTO_CANCELACION"])));
+                        f.Close();
+                    });
+                    return documentos;
+                };
+                Assert.Equal("C-001,C-003", cancelaciones(0));
+                Assert.Equal("C-002", cancelaciones(1));
 
                 Ui.Invocar(frm, "cmdExportarInfo_Click", null, EventArgs.Empty);
                 Assert.Equal("Cantidad de Registros: 4", Vista("Detalle de Consumos"));
@@ -104,13 +114,13 @@ namespace Consulta_DJAI.Tests
                 File.Delete(xls);
 
                 Ui.Invocar(frm, "cmdInformacionBasica_Click", null, EventArgs.Empty);
-                Assert.NotNull(view.Columns["CUIT_IMPO_EXPO"]);
+                Assert.Equal("30111111118", view.GetRowCellDisplayText(0, view.Columns["CUIT_IMPO_EXPO"]));
                 Assert.Null(view.Columns["NRO_ITEM"]);
                 Assert.Equal(3, view.RowCount);
             }
         }
 
-        // J8
+        // J8; un estado que no se puede asignar (OFICIALIZADA) abre sin eleccion y la fila lo conserva.
         [Fact]
         public void Estado_CambiaLaFilaYAgregaElMovimiento()
         {
@@ -125,21 +135,44 @@ namespace Consulta_DJAI.Tests
                 });
                 Assert.Equal("SALIDA", Celda(frm, "Estado"));
             }
+            Assert.Equal("SALIDA", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST07" }).Single().Estado);
             Assert.Equal(3m, Movimientos_Estados_DespachosDA.selectBy("TST07").Single().Id_Estado);
+
+            using (Form1 frm = Abrir("TST03"))
+            {
+                Ui.Responder(() => Ui.Invocar(frm, "cmdEstado_Click", null, EventArgs.Empty), f =>
+                {
+                    // Aceptar muestra los errores de sus escrituras: se corre despues de este Tick, que los cierra.
+                    if (f is frmEditDJAI) f.BeginInvoke((Action)(() => Ui.Invocar(f, "cmdAceptar_Click", null, EventArgs.Empty)));
+                    else f.Close();
+                });
+                Assert.Equal("OFICIALIZADA", Celda(frm, "Estado"));
+            }
         }
 
-        // J9: F11 guarda; una fecha anterior a 2001 sube al 01/01/2001.
+        // J9: abre en el vencimiento y, si hay, en la prorroga; F11 guarda; una fecha anterior a 2001 sube al 01/01/2001.
         [Fact]
         public void Vencimiento_F11_GuardaLaFechaMinima()
         {
             using (Form1 frm = Abrir("TST08"))
             {
+                DateTime abierta = DateTime.MinValue;
                 Ui.Responder(() => Ui.Invocar(frm, "cmdVencimiento_Click", null, EventArgs.Empty), f =>
                 {
-                    Ui.Campo<DateEdit>(f, "dtFechaVto").DateTime = new DateTime(1999, 5, 5);
+                    DateEdit dt = Ui.Campo<DateEdit>(f, "dtFechaVto");
+                    abierta = dt.DateTime;
+                    dt.DateTime = new DateTime(1999, 5, 5);
                     Ui.Invocar(f, "frmEditFechaProrrogaDJAI_KeyDown", f, new KeyEventArgs(Keys.F11));
                 });
-                Assert.Equal(new DateTime(2001, 1, 1).ToShortDateString(), Celda(frm, "Prorroga"));
+                Assert.Equal(DateTime.Today.AddDays(5), abierta);
+                Assert.Equal("01/01/2001", Celda(frm, "Prorroga"));
+
+                Ui.Responder(() => Ui.Invocar(frm, "cmdVencimiento_Click", null, EventArgs.Empty), f =>
+                {
+                    abierta = Ui.Campo<DateEdit>(f, "dtFechaVto").DateTime;
+                    Ui.Invocar(f, "cmdCancelar_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(new DateTime(2001, 1, 1), abierta);
             }
             Assert.Equal("01/01/2001", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST08" }).Single().Prorroga);
         }
