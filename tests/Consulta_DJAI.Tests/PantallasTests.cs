@@ -142,8 +142,8 @@ namespace Consulta_DJAI.Tests
             {
                 Ui.Responder(() => Ui.Invocar(frm, "cmdEstado_Click", null, EventArgs.Empty), f =>
                 {
-                    // Aceptar muestra los errores de sus escrituras: se corre despues de este Tick, que los cierra.
-                    if (f is frmEditDJAI) f.BeginInvoke((Action)(() => Ui.Invocar(f, "cmdAceptar_Click", null, EventArgs.Empty)));
+                    // Aceptar muestra los errores de sus escrituras; Responder los cierra.
+                    if (f is frmEditDJAI) Ui.Invocar(f, "cmdAceptar_Click", null, EventArgs.Empty);
                     else f.Close();
                 });
                 Assert.Equal("OFICIALIZADA", Celda(frm, "Estado"));

@@ -23,7 +23,8 @@ namespace Consulta_DJAI.Tests
                     if (f.Visible && !vistas.Contains(f))
                     {
                         vistas.Add(f);
-                        responder(f);
+                        // Despues de este Tick: si el responder abre otra ventana modal, los Tick siguientes la atienden.
+                        f.BeginInvoke((Action)(() => responder(f)));
                     }
                 }
             };
