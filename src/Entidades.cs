@@ -68,9 +68,7 @@ namespace Consulta_DJAI
             GraficoEstadosDJAI _GraficoEstadosDJAI= new GraficoEstadosDJAI();
             // DBNull columns keep the defaults, a null name and a count of 0.
             if (!Convert.IsDBNull(dr["ESTADO"])) _GraficoEstadosDJAI.ESTADO = dr["ESTADO"].ToString();
-            // Convert.ToInt16 throws OverflowException for counts outside -32768..32767. Inside
-            // cargarDatosGraficos that is caught, so the whole result becomes null.
-            if (!Convert.IsDBNull(dr["CANTIDAD"])) _GraficoEstadosDJAI.CANTIDAD = Convert.ToInt16(dr["CANTIDAD"]);
+            if (!Convert.IsDBNull(dr["CANTIDAD"])) _GraficoEstadosDJAI.CANTIDAD = Convert.ToInt32(dr["CANTIDAD"]);
             
 
             return _GraficoEstadosDJAI;

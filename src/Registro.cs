@@ -11,6 +11,7 @@ namespace Consulta_DJAI
         {
             RegistryKey cu = Registry.CurrentUser.CreateSubKey("Software\\VB and VBA Program Settings\\" + appName + "\\" + section);
             cu.SetValue(key, setting);
+            cu.Close();
 
         }
 
@@ -24,6 +25,7 @@ namespace Consulta_DJAI
                 // Returns sDefault when the section or value is absent. The cast throws if the
                 // stored value is not a string.
                 result = (string)cu.GetValue(key, sDefault);
+                cu.Close();
             }
             return result;
         }

@@ -468,13 +468,12 @@ namespace Consulta_DJAI
 
             // Uses the display text, so the value passed on is the formatted cell, not the raw
             // field. An empty string means there is no focused data row, and nothing opens.
-            string IDN_DESPACHO = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, colDESPACHO));
+            // Columns are found by field name, so this also works after the basic view rebuilt them.
+            string IDN_DESPACHO = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["DESPACHO"]));
             
-            // Item and subitem are read by column position 1 and 2, which holds for the designer
-            // column order. After the basic view rebuilds the columns, these positions point at
-            // whatever the basic rows expose there.
-            string ITEM = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns[1]));
-            string SUBITEM = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns[2]));
+            // The basic rows have no item or subitem, so both are empty in that view.
+            string ITEM = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["NRO_ITEM"]));
+            string SUBITEM = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["NRO_SUBITEM"]));
 
             if(IDN_DESPACHO != "")
             {
@@ -502,36 +501,42 @@ namespace Consulta_DJAI
         private void cmdExportarInfo_Click(object sender, EventArgs e)
         {
             // The button stays disabled while the report is built and previewed, which blocks
-            // repeated clicks. If the query or report throws, it is never enabled again.
+            // repeated clicks. It is enabled again even if the query or report throws.
             cmdExportarInfo.Enabled = false;
+            try
+            {
+                GridView view = gridControl1.MainView as GridView;
 
-            GridView view = gridControl1.MainView as GridView;
+                String Desp = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["DESPACHO"]));
 
-            String Desp = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, colDESPACHO));
+                if (string.IsNullOrEmpty(Desp))
+                {
+                    cmdExportarInfo.Enabled = true;
+                    return;
+                }
 
-            if (string.IsNullOrEmpty(Desp))
+                DevExpress.XtraReports.UI.XtraReport xReport = null;
+                FiltrosReportes filtro = new FiltrosReportes();
+            
+                filtro.IDN_DESPACHO = Desp;
+            
+                // The report takes the focused row's dispatch, not the one the form was opened with,
+                // so it follows the user's selection.
+                xReport = new Reportes.DJAI_Detalle_Full_rp();
+
+                System.Data.DataTable dt = Consulta_DJAI.Reportes.Reportes_da.getDatosReporte("sp_rep_DJAI_Detalle_Full_Buscar", filtro);
+                xReport.DataSource = dt;
+
+                DevExpress.XtraReports.UI.ReportPrintTool printTool1 = new DevExpress.XtraReports.UI.ReportPrintTool(xReport);
+                printTool1.Report.CreateDocument(false);
+                printTool1.ShowPreview();
+
+                cmdExportarInfo.Enabled = true;
+            }
+            finally
             {
                 cmdExportarInfo.Enabled = true;
-                return;
             }
-
-            DevExpress.XtraReports.UI.XtraReport xReport = null;
-            FiltrosReportes filtro = new FiltrosReportes();
-            
-            filtro.IDN_DESPACHO = Desp;
-            
-            // The report takes the focused row's dispatch, not the one the form was opened with,
-            // so it follows the user's selection.
-            xReport = new Reportes.DJAI_Detalle_Full_rp();
-
-            System.Data.DataTable dt = Consulta_DJAI.Reportes.Reportes_da.getDatosReporte("sp_rep_DJAI_Detalle_Full_Buscar", filtro);
-            xReport.DataSource = dt;
-
-            DevExpress.XtraReports.UI.ReportPrintTool printTool1 = new DevExpress.XtraReports.UI.ReportPrintTool(xReport);
-            printTool1.Report.CreateDocument(false);
-            printTool1.ShowPreview();
-
-            cmdExportarInfo.Enabled = true;
         }
 
         private void gridControl1_Click_1(object sender, EventArgs e)

@@ -9,9 +9,8 @@ namespace Consulta_DJAI.Reportes
     {
 
         /// <summary>
-        /// Returns every status movement as a table, empty when there are none. Unlike the other
-        /// loaders it shows no message on error and just returns null, so callers must check for
-        /// null.
+        /// Returns every status movement as a table, empty when there are none, and null after
+        /// showing the message on any error.
         /// </summary>
         public static DataTable getDatosReporte()
         {
@@ -37,8 +36,9 @@ namespace Consulta_DJAI.Reportes
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "MovimientosEstadosDespachos_da->getDatosReporte");
                 return null;
             }
         }

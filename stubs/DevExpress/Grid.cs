@@ -363,7 +363,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            if (column == null || rowHandle < 0 || rowHandle >= RowCount) return "";
+            if (column == null || column.View != this || rowHandle < 0 || rowHandle >= RowCount) return "";
             object item = GridControl.DataRows()[rowHandle];
             PropertyDescriptor p = string.IsNullOrEmpty(column.FieldName) ? null
                 : ListBindingHelper.GetListItemProperties(GridControl.DataSource).Find(column.FieldName, true);

@@ -117,6 +117,8 @@ namespace Consulta_DJAI.Tests
                 Assert.Equal("30111111118", view.GetRowCellDisplayText(0, view.Columns["CUIT_IMPO_EXPO"]));
                 Assert.Null(view.Columns["NRO_ITEM"]);
                 Assert.Equal(3, view.RowCount);
+                Ui.Invocar(frm, "cmdExportarInfo_Click", null, EventArgs.Empty);
+                Assert.Equal("Cantidad de Registros: 4", Vista("Detalle de Consumos"));
             }
         }
 
@@ -249,6 +251,17 @@ namespace Consulta_DJAI.Tests
                 });
                 Assert.Equal(new[] { "OBSERVADA:1", "SALIDA:1" }, barras.Select(g => g.ESTADO + ":" + g.CANTIDAD).OrderBy(s => s));
             }
+
+            // Una cantidad que no entra en 16 bits.
+            BaseDatos.Escalar("INSERT INTO caratula_djai (despacho, fecha_oficializacion, fecha_vencimiento, id_estado, cuit_impo_expo, nombre_impo_expo) " +
+                              "SELECT 'TSTG' || n, '2017-06-01', '2017-12-01', 3, '1', 'G' FROM generate_series(1, 40000) n");
+            try
+            {
+                System.Collections.Generic.List<GraficoEstadosDJAI> barras = null;
+                Assert.Empty(Ui.CerrarMensajes(() => barras = GraficoEstadosDJADA.cargarDatosGraficos(new DateTime(2017, 1, 1), new DateTime(2017, 12, 31))));
+                Assert.Equal(40000, barras.Single().CANTIDAD);
+            }
+            finally { BaseDatos.Escalar("DELETE FROM caratula_djai WHERE despacho LIKE 'TSTG%'"); }
         }
 
         // J14
