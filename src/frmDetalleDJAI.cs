@@ -511,7 +511,6 @@ namespace Consulta_DJAI
 
                 if (string.IsNullOrEmpty(Desp))
                 {
-                    cmdExportarInfo.Enabled = true;
                     return;
                 }
 
@@ -530,8 +529,6 @@ namespace Consulta_DJAI
                 DevExpress.XtraReports.UI.ReportPrintTool printTool1 = new DevExpress.XtraReports.UI.ReportPrintTool(xReport);
                 printTool1.Report.CreateDocument(false);
                 printTool1.ShowPreview();
-
-                cmdExportarInfo.Enabled = true;
             }
             finally
             {
