@@ -23,7 +23,6 @@ namespace Consulta_DJAI.Tests
             return Caratula_DJAIDA.SelectBy(p).Select(c => c.Despacho).Where(d => d == "TST01" || d == "TST02").ToList();
         }
 
-        // J2
         [Fact]
         public void SelectBy_DevuelveLaCaratulaConSusValoresCalculados()
         {
@@ -55,7 +54,7 @@ namespace Consulta_DJAI.Tests
             Assert.Empty(Buscar(new Caratula_DJAIParam { Despacho = "TST01", Id_estado_djai = 3 }));
         }
 
-        // J3: cantidad descargada (suma de cancelaciones) y disponible por item y subitem.
+        // Cantidad descargada (suma de cancelaciones) y disponible por item y subitem.
         [Fact]
         public void Detalle_CalculaDescargadaYDisponible()
         {
@@ -84,7 +83,7 @@ namespace Consulta_DJAI.Tests
             Assert.Equal(new[] { "Caratula_DJAIParam->Caratula_DJAIUpDate" }, mensajes);
         }
 
-        // J9: los dias restantes se cuentan hasta la prorroga.
+        // Los dias restantes se cuentan hasta la prorroga.
         [Fact]
         public void UpdateFechaProrroga_CambiaLosDiasRestantes()
         {
@@ -94,7 +93,7 @@ namespace Consulta_DJAI.Tests
             Assert.Equal(DateTime.Today.AddDays(90).ToString("dd/MM/yyyy"), c.Prorroga);
         }
 
-        // J10: agrupado por estado, el ultimo movimiento de cada uno; solo algunos estados son asignables.
+        // Agrupado por estado, el ultimo movimiento de cada uno; solo algunos estados son asignables.
         [Fact]
         public void Movimientos_AgrupadosPorEstado()
         {
@@ -109,7 +108,7 @@ namespace Consulta_DJAI.Tests
             Assert.Contains(asignables, e => e.Estado_DJAI == "OBSERVADA");
         }
 
-        // J12: un despacho sin datos de arribo no tiene fila; update la crea y despues la cambia.
+        // Un despacho sin datos de arribo no tiene fila; update la crea y despues la cambia.
         [Fact]
         public void DatosDeArribo_SeCreanYSeActualizan()
         {
@@ -124,7 +123,6 @@ namespace Consulta_DJAI.Tests
             Assert.Equal("AVION", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST06" }).Single().MedioTransporteAsignado);
         }
 
-        // J16
         [Fact]
         public void Reportes_AltaConsultaModificacionYBaja()
         {

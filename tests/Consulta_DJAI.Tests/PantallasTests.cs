@@ -51,7 +51,7 @@ namespace Consulta_DJAI.Tests
             return registros;
         }
 
-        // J1, J2: Program.Main con un despacho abre Form1 buscandolo; una segunda instancia solo avisa.
+        // Program.Main con un despacho abre Form1 buscandolo; una segunda instancia solo avisa.
         [Fact]
         public void Main_ConDespacho_AbreForm1Buscandolo_YNoDejaOtraInstancia()
         {
@@ -74,7 +74,6 @@ namespace Consulta_DJAI.Tests
             }
         }
 
-        // J3 a J7
         [Fact]
         public void DetalleDJAI_Items_Exportar_Consumos_Cancelaciones_YVistaBasica()
         {
@@ -122,7 +121,7 @@ namespace Consulta_DJAI.Tests
             }
         }
 
-        // J8; un estado que no se puede asignar (OFICIALIZADA) abre sin eleccion y la fila lo conserva.
+        // Un estado que no se puede asignar (OFICIALIZADA) abre sin eleccion y la fila lo conserva.
         [Fact]
         public void Estado_CambiaLaFilaYAgregaElMovimiento()
         {
@@ -152,7 +151,7 @@ namespace Consulta_DJAI.Tests
             }
         }
 
-        // J9: abre en el vencimiento y, si hay, en la prorroga; F11 guarda; una fecha anterior a 2001 sube al 01/01/2001.
+        // Abre en el vencimiento y, si hay, en la prorroga; F11 guarda; una fecha anterior a 2001 sube al 01/01/2001.
         [Fact]
         public void Vencimiento_F11_GuardaLaFechaMinima()
         {
@@ -179,7 +178,6 @@ namespace Consulta_DJAI.Tests
             Assert.Equal("01/01/2001", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST08" }).Single().Prorroga);
         }
 
-        // J10
         [Fact]
         public void Movimientos_NombraCadaEstado()
         {
@@ -192,7 +190,6 @@ namespace Consulta_DJAI.Tests
             }
         }
 
-        // J11
         [Fact]
         public void Observaciones_SeGuardanYSeVenEnLaFila()
         {
@@ -210,7 +207,6 @@ namespace Consulta_DJAI.Tests
             Assert.Equal("nueva", Caratula_DJAIDA.SelectBy(new Caratula_DJAIParam { Despacho = "TST09" }).Single().Observaciones);
         }
 
-        // J12
         [Fact]
         public void DatosDeArribo_SeGuardanYSeVenEnLaFila()
         {
@@ -237,7 +233,6 @@ namespace Consulta_DJAI.Tests
             return frm;
         }
 
-        // J13
         [Fact]
         public void Grafico_UnaBarraPorEstado()
         {
@@ -264,7 +259,6 @@ namespace Consulta_DJAI.Tests
             finally { BaseDatos.Escalar("DELETE FROM caratula_djai WHERE despacho LIKE 'TSTG%'"); }
         }
 
-        // J14
         [Fact]
         public void Incompletas_MuestraElReporte()
         {
@@ -275,7 +269,7 @@ namespace Consulta_DJAI.Tests
             }
         }
 
-        // J15: cada reporte habilita los filtros que pide.
+        // Cada reporte habilita los filtros que pide.
         [Fact]
         public void Reportes_HabilitaLosFiltrosYMuestraElReporte()
         {

@@ -5,7 +5,7 @@ namespace Consulta_DJAI.Tests
 {
     public class ProcesosTests
     {
-        // J17: la cadena guardada con Registro.SaveSetting es la que usan las clases DA.
+        // La cadena guardada con Registro.SaveSetting es la que usan las clases DA.
         [Fact]
         public void ConnectionStringEntidad_LeeLaCadenaGuardada()
         {
