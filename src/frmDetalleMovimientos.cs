@@ -44,15 +44,15 @@ namespace Consulta_DJAI
         {
             // A null list means the query failed, so the form reports an error and closes instead
             // of showing an empty grid.
-            List<Movimientos_Estados_Despachos> l = Movimientos_Estados_DespachosDA.selectBy(this.IdnDespacho, 1);
-            if (l == null)
+            List<Movimientos_Estados_Despachos> movimientos = Movimientos_Estados_DespachosDA.selectBy(this.IdnDespacho, 1);
+            if (movimientos == null)
             {
                 MessageBox.Show("Error");
                 base.Close();
             }
             else
             {
-                this.gridControl1.DataSource = l;
+                this.gridControl1.DataSource = movimientos;
                 this.gridView1.GridControl = this.gridControl1;
                 this.gridControl1.Focus();
                 // Every column is locked first; only "codigo" is then made editable again. Field
@@ -60,7 +60,7 @@ namespace Consulta_DJAI
                 foreach (GridColumn column in this.gridView1.Columns)
                 {
                     column.OptionsColumn.AllowEdit = false;
-                    switch (column.FieldName.ToString().ToLower())
+                    switch (column.FieldName.ToLower())
                     {
                         case "creadoel":
                         case "creadopor":
@@ -93,10 +93,10 @@ namespace Consulta_DJAI
                 ((RepositoryItemLookUpEdit) this.gridView1.Columns["Id_Estado"].ColumnEdit).ValueMember = "Generadorid";
                 // If the status list fails to load, the column stays visible but has no data to
                 // map ids to names.
-                List<ESTADOS_DJAI> list2 = Estados_DJAIDA.selectAll(true);
-                if (list2 != null)
+                List<ESTADOS_DJAI> estados = Estados_DJAIDA.selectAll(true);
+                if (estados != null)
                 {
-                    ((RepositoryItemLookUpEdit) this.gridView1.Columns["Id_Estado"].ColumnEdit).DataSource = list2;
+                    ((RepositoryItemLookUpEdit) this.gridView1.Columns["Id_Estado"].ColumnEdit).DataSource = estados;
                 }
                 this.gridView1.Columns["Id_Estado"].Caption = "Estado";
             }
@@ -114,19 +114,19 @@ namespace Consulta_DJAI
             this.gridControl1.Location = new Point(0, 0);
             this.gridControl1.MainView = this.gridView1;
             this.gridControl1.Name = "gridControl1";
-            this.gridControl1.Size = new Size(0x241, 0x128);
+            this.gridControl1.Size = new Size(577, 296);
             this.gridControl1.TabIndex = 0;
             this.gridControl1.ViewCollection.AddRange(new BaseView[] { this.gridView1 });
             this.gridView1.GridControl = this.gridControl1;
             this.gridView1.Name = "gridView1";
             this.labelControl1.Location = new Point(4, 300);
             this.labelControl1.Name = "labelControl1";
-            this.labelControl1.Size = new Size(0x18e, 13);
+            this.labelControl1.Size = new Size(398, 13);
             this.labelControl1.TabIndex = 1;
             this.labelControl1.Text = "Para el estado Observada la fecha involucrada es la fecha de impresion de estados";
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x241, 0x13b);
+            base.ClientSize = new Size(577, 315);
             base.Controls.Add(this.labelControl1);
             base.Controls.Add(this.gridControl1);
             this.MaximizeBox = false;
