@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Net.Sockets;
 using System.Threading;
 
 namespace Consulta_DJAI

@@ -469,11 +469,11 @@ namespace Consulta_DJAI
             // Uses the display text, so the value passed on is the formatted cell, not the raw
             // field. An empty string means there is no focused data row, and nothing opens.
             // Columns are found by field name, so this also works after the basic view rebuilt them.
-            string IDN_DESPACHO = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["DESPACHO"]));
+            string IDN_DESPACHO = view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["DESPACHO"]);
             
             // The basic rows have no item or subitem, so both are empty in that view.
-            string ITEM = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["NRO_ITEM"]));
-            string SUBITEM = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["NRO_SUBITEM"]));
+            string ITEM = view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["NRO_ITEM"]);
+            string SUBITEM = view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["NRO_SUBITEM"]);
 
             if(IDN_DESPACHO != "")
             {
@@ -507,7 +507,7 @@ namespace Consulta_DJAI
             {
                 GridView view = gridControl1.MainView as GridView;
 
-                String Desp = System.Convert.ToString(view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["DESPACHO"]));
+                String Desp = view.GetRowCellDisplayText(gridView1.FocusedRowHandle, view.Columns["DESPACHO"]);
 
                 if (string.IsNullOrEmpty(Desp))
                 {
@@ -546,20 +546,20 @@ namespace Consulta_DJAI
             string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             string IDN_DESPACHO = this.idn_despacho;
 
-            System.IO.DirectoryInfo notepad = new System.IO.DirectoryInfo(path);
+            System.IO.DirectoryInfo documentsFolder = new System.IO.DirectoryInfo(path);
             // The file name uses the Documents folder's last write time plus one tick. Each export
             // writes into that folder and moves its time forward, so the next export gets a new
             // name. Two exports within the clock's resolution can still end up with the same name.
-            long unique = notepad.LastWriteTime.Ticks + 1;
+            long unique = documentsFolder.LastWriteTime.Ticks + 1;
             // The dispatch id is placed in the file name as is, so characters that are not allowed
             // in a path make the export fail.
             string fileName = string.Format("Exp_" + IDN_DESPACHO + "_{0}.XLS", unique);
             fileName = System.IO.Path.Combine(path, fileName);
             
-            DevExpress.XtraPrinting.XlsExportOptions x = new DevExpress.XtraPrinting.XlsExportOptions();
-            x.ShowGridLines = true;
+            DevExpress.XtraPrinting.XlsExportOptions exportOptions = new DevExpress.XtraPrinting.XlsExportOptions();
+            exportOptions.ShowGridLines = true;
 
-            this.gridControl1.ExportToXls(fileName, x);
+            this.gridControl1.ExportToXls(fileName, exportOptions);
             // The comma after /select is part of the Explorer argument that selects the new file
             // in its folder instead of just opening the folder.
             ExecuteShellCommand("Explorer.exe", "/select ," + fileName);
@@ -601,8 +601,6 @@ namespace Consulta_DJAI
                 process.Start();
 
                 // Wait for the end
-                process.WaitForExit();
-                // The second wait returns at once after the first and changes nothing.
                 process.WaitForExit();
             }
             catch (System.ComponentModel.Win32Exception ex)

@@ -51,7 +51,7 @@ namespace Consulta_DJAI
             _Item.Modificadopor = 1;
             _Item.Modificadoel = DateTime.Now;
             _Item.IDN_DESPACHO = this._IDN_DESPACHO;
-            _Item.Id_Estado = (decimal)l_Param.Id_estado_djai;
+            _Item.Id_Estado = l_Param.Id_estado_djai;
             _Item.Descripcion = "";
 
             Caratula_DJAIDA.insetMovimientos_Estados_Despachos(_Item);
